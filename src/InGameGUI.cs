@@ -553,6 +553,17 @@ public class InGameGUI : MonoBehaviour {
 					PlayerPrefs.SetInt("medic_pack_count",val);
 					//refresh the store count
 					store_script.get_count_of_items();
+				}else
+				{
+					reward_val = -1;
+				}
+
+				// A granted reward is shown, and the next win looks for the next step.
+				if(reward_val >= 0)
+				{
+					reward_selected = reward_val;
+					is_show_reward = true;
+					PlayerPrefs.SetInt("reward_value",reward_val+1);
 				}
 
 				PlayerPrefs.SetInt("consecutive_fail",0);
@@ -701,18 +712,15 @@ public class InGameGUI : MonoBehaviour {
 		
 		if(count > last_saved_missile_count && rocket_launcher_obj !=null)
 		{
-			// Only the rockets added since Start are sent. For example, 2 saved at start and 5 now
-			// sends 3. Otherwise the count saved at start is sent.
+			// Only the rockets added since the last refresh are sent. For example, 2 saved at start
+			// and 5 now sends 3.
 			int bonus_count = count-last_saved_missile_count;
+			last_saved_missile_count = count;
 
 			print(bonus_count);
 
 			// SendMessage needs a method named increase_rockets on the launcher object.
 			rocket_launcher_obj.SendMessage("increase_rockets",bonus_count);
-		}else if(rocket_launcher_obj!=null)
-		{
-
-			rocket_launcher_obj.SendMessage("increase_rockets",last_saved_missile_count);
 		}
 	}
 
