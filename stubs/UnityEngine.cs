@@ -42,8 +42,11 @@ namespace UnityEngine {
 
 		// Calls the method on every script of this object that has it, as the engine does.
 		public void SendMessage (string method, object arg = null) {
-			var scripts = components.OfType<MonoBehaviour> ().Where (s => Host.call (s, method, arg)).ToList ();
-			if (scripts.Count == 0) {
+			bool received = false;
+			foreach (var script in components.OfType<MonoBehaviour> ().ToList ()) {
+				received |= Host.call (script, method, arg);
+			}
+			if (!received) {
 				Console.WriteLine ("error: SendMessage " + method + " has no receiver!");
 			}
 		}
