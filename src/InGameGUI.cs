@@ -14,7 +14,7 @@ public class InGameGUI : MonoBehaviour {
 	public MouseLook ref_mouseLook;
 	public TweenRotation ref_gunAnim;
 	private int soldier_killed;
-	private int infantry_units_killed;
+	private int humvee_destroyed;
 	private int heli_destroyed;
 	private int total_coins;
 	private int player_health;
@@ -391,8 +391,8 @@ public class InGameGUI : MonoBehaviour {
 
 						GUI.Label(win_label_R[0],soldier_killed.ToString(),skin.customStyles[4]); 
 						GUI.Label(win_label_R[0],(soldier_killed*2).ToString(),skin.customStyles[5]); 
-						GUI.Label(win_label_R[1],infantry_units_killed.ToString(),skin.customStyles[4]); 
-						GUI.Label(win_label_R[1],( infantry_units_killed*5).ToString(),skin.customStyles[5]); 
+						GUI.Label(win_label_R[1],humvee_destroyed.ToString(),skin.customStyles[4]); 
+						GUI.Label(win_label_R[1],( humvee_destroyed*5).ToString(),skin.customStyles[5]); 
 
 						GUI.Label(win_label_R[2],heli_destroyed.ToString(),skin.customStyles[4]); 
 						GUI.Label(win_label_R[2],(heli_destroyed* 10).ToString(),skin.customStyles[5]); 
@@ -617,13 +617,13 @@ public class InGameGUI : MonoBehaviour {
 	{
 		//calculating scores
 		soldier_killed = GameManager.soldier_killed;
-		infantry_units_killed = GameManager.humvee_destroyed;
+		humvee_destroyed = GameManager.humvee_destroyed;
 		heli_destroyed = GameManager.heli_destroyed;;
 		
 		// Each soldier is worth 2 coins, each humvee 5 and each heli 10, so 3, 2 and 1 kills give
 		// 6+10+10 = 26. The win screen labels repeat these multipliers, so they must change
 		// together.
-		total_coins = (soldier_killed *2) +(infantry_units_killed *5)+(heli_destroyed*10);
+		total_coins = (soldier_killed *2) +(humvee_destroyed *5)+(heli_destroyed*10);
 
 		if(game_status)
 		{
