@@ -311,7 +311,7 @@ public class InGameGUI : MonoBehaviour {
 		{
 			if(is_gift)
 			{
-				GUI.DrawTexture(new Rect(0,0,1280,800),game_end_trans_bg);
+				GUI.DrawTexture(new Rect(0,0,native_width,native_height),game_end_trans_bg);
 				GUI.DrawTexture(gift_bgR,gift_bg);
 				
 				GUI.Label(gift_bgR, "To Get 25 free Coins! Watch This Video", skin.customStyles[16]);
@@ -327,7 +327,7 @@ public class InGameGUI : MonoBehaviour {
 			}
 			else if(cong_screen)
 			{
-				GUI.DrawTexture(new Rect(0,0,1280,800),transparent_black);
+				GUI.DrawTexture(new Rect(0,0,native_width,native_height),transparent_black);
 				
 				GUI.DrawTexture(congradulation_bgR,congradulation_bg);
 				
@@ -354,7 +354,7 @@ public class InGameGUI : MonoBehaviour {
 			}
 			else if(is_show_reward)
 			{
-				GUI.DrawTexture(new Rect(0,0,1280,800),game_end_trans_bg);
+				GUI.DrawTexture(new Rect(0,0,native_width,native_height),game_end_trans_bg);
 				// reward_selected must be a valid index into rewards_bg. Index 1 shows a store
 				// button instead of OK.
 				GUI.DrawTexture(rewards_bgR,rewards_bg[reward_selected]);
@@ -385,7 +385,7 @@ public class InGameGUI : MonoBehaviour {
 			else{
 				if(game_status){
 					if(canshowPanel){
-						GUI.DrawTexture(new Rect(0,0,1280,800),game_end_trans_bg);
+						GUI.DrawTexture(new Rect(0,0,native_width,native_height),game_end_trans_bg);
 						GUI.DrawTexture(game_won_bgR,game_won_bg);
 
 
@@ -427,7 +427,7 @@ public class InGameGUI : MonoBehaviour {
 					}
 				}
 				else{if(canshowPanel){
-						GUI.DrawTexture(new Rect(0,0,1280,800),game_end_trans_bg);
+						GUI.DrawTexture(new Rect(0,0,native_width,native_height),game_end_trans_bg);
 						GUI.DrawTexture(game_lost_bgR,game_lost_bg);
 						// The store button only opens the store. The loss panel stays in Mode 2
 						// underneath it.
