@@ -184,7 +184,7 @@ public class InGameGUI : MonoBehaviour {
 		}
 
 		// This keeps the screen on during play.
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
 	}
 	
