@@ -77,8 +77,6 @@ public class MouseLook : MonoBehaviour
         this.sensitivityX = 0.4f;
         this.sensitivityY = 0.4f;
         
-        GameObject fpsCamera = GameObject.Find("FPSCamera");
-        
         gui_script = GameObject.FindGameObjectWithTag("ingamegui").GetComponent<InGameGUI>();
     }
     
